@@ -1,0 +1,6 @@
+namespace Lordetro.Aquadvanced.Worksites.Application.Ports;
+
+public interface IDataSeeder
+{
+    Task SeedReferentialDataAsync();
+}
