@@ -24,7 +24,7 @@ public class DataSeedingTests : IDisposable
         {
             var paths = options.DataSeeder;
             paths.WorksiteCustomFieldsSettingsFilePath = Write("worksite.json",
-                """[{ "Id": "depth", "Label": "Depth", "Type": "number", "Size": 6, "Value": { "unit": "m", "max": 12 } }]""");
+                """[{ "Id": "depth", "Label": "Depth", "Type": "number", "Size": 6, "Value": { "unit": "m", "max": 12 } }, { "Id": "note" }]""");
             paths.ConfigurationCustomFieldsSettingsFilePath = Path.Combine(folder, "missing.json");
             paths.StatusFilePath = Write("status.json", """[{ "Id": """);
             paths.OperatorsFilePath = Write("operators.json", """[{ "Id": 1 }, { "Id": 2 }]""");
@@ -39,9 +39,11 @@ public class DataSeedingTests : IDisposable
             await startupTask.ExecuteAsync();
         }
 
-        var customField = Assert.Single(((UpdateWorksiteCustomFieldsSettings)provider.GetRequiredService<IUpdateWorksiteCustomFieldsSettings>()).Items!);
+        var customFields = ((UpdateWorksiteCustomFieldsSettings)provider.GetRequiredService<IUpdateWorksiteCustomFieldsSettings>()).Items!.ToList();
+        var customField = customFields[0];
         Assert.Equal(("depth", "Depth", "number", 6), (customField.Id, customField.Label, customField.Type, customField.Size));
         Assert.Equal("""{"unit":"m","max":12}""", customField.Value);
+        Assert.Equal(("note", null), (customFields[1].Id, customFields[1].Value));
         Assert.Null(((UpdateConfigurationCustomFieldsSettings)provider.GetRequiredService<IUpdateConfigurationCustomFieldsSettings>()).Items);
         Assert.Null(((UpdateStatus)provider.GetRequiredService<IUpdateStatus>()).Items);
         Assert.Equal([1, 2], ((UpdateOperators)provider.GetRequiredService<IUpdateOperators>()).Items!.Select(item => item.Id));

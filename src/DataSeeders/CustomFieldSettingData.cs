@@ -37,7 +37,7 @@ internal class CustomFieldSettingDataJsonConverter : JsonConverter<UpdateCustomF
             Label = customFieldSetting.Label,
             Size = customFieldSetting.Size,
             Type = customFieldSetting.Type,
-            Value = customFieldSetting.Value!.ToString(Formatting.None),
+            Value = customFieldSetting.Value?.ToString(Formatting.None),
         };
     }
 }
