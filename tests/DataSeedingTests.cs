@@ -39,11 +39,13 @@ public class DataSeedingTests : IDisposable
             await startupTask.ExecuteAsync();
         }
 
-        var customFields = ((UpdateWorksiteCustomFieldsSettings)provider.GetRequiredService<IUpdateWorksiteCustomFieldsSettings>()).Items!.ToList();
-        var customField = customFields[0];
-        Assert.Equal(("depth", "Depth", "number", 6), (customField.Id, customField.Label, customField.Type, customField.Size));
-        Assert.Equal("""{"unit":"m","max":12}""", customField.Value);
-        Assert.Equal(("note", null), (customFields[1].Id, customFields[1].Value));
+        Assert.Collection(((UpdateWorksiteCustomFieldsSettings)provider.GetRequiredService<IUpdateWorksiteCustomFieldsSettings>()).Items!,
+            customField =>
+            {
+                Assert.Equal(("depth", "Depth", "number", 6), (customField.Id, customField.Label, customField.Type, customField.Size));
+                Assert.Equal("""{"unit":"m","max":12}""", customField.Value);
+            },
+            customField => Assert.Equal(("note", null), (customField.Id, customField.Value)));
         Assert.Null(((UpdateConfigurationCustomFieldsSettings)provider.GetRequiredService<IUpdateConfigurationCustomFieldsSettings>()).Items);
         Assert.Null(((UpdateStatus)provider.GetRequiredService<IUpdateStatus>()).Items);
         Assert.Equal([1, 2], ((UpdateOperators)provider.GetRequiredService<IUpdateOperators>()).Items!.Select(item => item.Id));
