@@ -52,7 +52,7 @@ internal class WorksiteBusService : IWorksitesBusService
 
         // The cast back to T holds because handlers are only stored under typeof(T) and invoked
         // for messages emitted as T.
-        messageHandlers.TryAdd(subscriptionId, (mess) => messageHandler((T)mess));
+        messageHandlers.TryAdd(subscriptionId, (message) => messageHandler((T)message));
         logger.LogDebug("Subscription for message : \"{Type}\" with id {Id} has been added", typeof(T).Name, subscriptionId);
 
         return subscriptionId;
