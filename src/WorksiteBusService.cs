@@ -28,10 +28,9 @@ internal class WorksiteBusService : IWorksitesBusService
         logger.LogDebug("Emit message : \"{JsonMessage}\"", jsonMessage);
 
         // Emitting with no subscriber for this type is a no-op beyond the debug log.
-        var valueFound = subscriptionMap.TryGetValue(typeof(T), out var messageHandlers);
-        if (!valueFound) { return; }
+        if (!subscriptionMap.TryGetValue(typeof(T), out var messageHandlers)) { return; }
 
-        foreach (var messageHandler in messageHandlers!.Values)
+        foreach (var messageHandler in messageHandlers.Values)
         {
             // The returned ValueTask is not awaited, so handlers run concurrently with the caller
             // and their exceptions are not observed here.
